@@ -140,20 +140,25 @@ namespace AltaTro
         /// </summary>
         public static void Increment()
         {
-            Instance?.Dispatcher.Invoke(() => Instance.IncrementProgress());
+            // The window is read once, as Closed may clear Instance before the step runs.
+            var win = Instance;
+            win?.Dispatcher.Invoke(() => win.IncrementProgress());
         }
 
         public static void Complete()
         {
-            Instance?.Dispatcher.Invoke(() => Instance.CompleteProgress());
+            var win = Instance;
+            win?.Dispatcher.Invoke(() => win.CompleteProgress());
         }
 
         /// <summary>
         /// Runs the window on its own STA thread with its own dispatcher loop, so it keeps
-        /// redrawing while the calling thread is busy with work.
+        /// redrawing while the calling thread is busy with work. Returns once the window is shown,
+        /// so steps reported right after it are not lost.
         /// </summary>
         public static void Setup(ICollection<NkTask> tasks, Point centerPos)
         {
+            var ready = new ManualResetEventSlim();
             Thread t = new Thread(() =>
             {
                 System.Threading.SynchronizationContext.SetSynchronizationContext(
@@ -165,9 +170,11 @@ namespace AltaTro
                     // Ends this thread's dispatcher loop once the window closes, letting
                     // Dispatcher.Run return and the thread exit.
                     Dispatcher.CurrentDispatcher.BeginInvokeShutdown(DispatcherPriority.Background);
-                    Instance = null;
+                    // Clears Instance only if it is still this window, not one a later Setup made.
+                    Interlocked.CompareExchange(ref Instance, null, (ProgressWin)s);
                 };
                 Instance.Show();
+                ready.Set();
 
                 System.Windows.Threading.Dispatcher.Run();
             });
@@ -175,6 +182,7 @@ namespace AltaTro
             // A background thread does not keep the host process alive.
             t.IsBackground = true;
             t.Start();
+            ready.Wait();
         }
         private void DismissButton_Click(object sender, RoutedEventArgs e)
         {
