@@ -161,9 +161,9 @@ namespace AltaTro
             var ready = new ManualResetEventSlim();
             Thread t = new Thread(() =>
             {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(
-                        new System.Windows.Threading.DispatcherSynchronizationContext(
-                            System.Windows.Threading.Dispatcher.CurrentDispatcher));
+                SynchronizationContext.SetSynchronizationContext(
+                        new DispatcherSynchronizationContext(
+                            Dispatcher.CurrentDispatcher));
                 Instance = new ProgressWin(tasks, centerPos);
                 Instance.Closed += (s, e) =>
                 {
@@ -176,7 +176,7 @@ namespace AltaTro
                 Instance.Show();
                 ready.Set();
 
-                System.Windows.Threading.Dispatcher.Run();
+                Dispatcher.Run();
             });
             t.SetApartmentState(ApartmentState.STA);
             // A background thread does not keep the host process alive.
