@@ -114,21 +114,21 @@ namespace AltaTro
         {
             string unit = "s";
             double elapsed = Timer.ElapsedMilliseconds / 1000.0;
-            bool isMs = true;
+            bool inSeconds = true;
             // Past 60 seconds both values switch to minutes with two decimals; e.g. 90s elapsed
             // after 3 of 10 steps shows 1.50m elapsed and 3.50m remaining.
             if (elapsed > 60)
             {
                 elapsed /= 60;
                 unit = "m";
-                isMs = false;
+                inSeconds = false;
             }
             // Divides by at least 1, so the first estimate before any step finishes is elapsed
             // time times all steps.
             int cur = (Current == 0) ? 1 : Current;
             double estimated = (elapsed / cur) * (Total - Current);
 
-            if (isMs)
+            if (inSeconds)
                 Elapsed.Text = $"Elapsed: {elapsed:N0}{unit} | Est. Remaining: {estimated:N0}{unit}";
             else
                 Elapsed.Text = $"Elapsed: {elapsed:N2}{unit} | Est. Remaining: {estimated:N2}{unit}";
